@@ -20,10 +20,7 @@ namespace BLSoft {
         /// the key is missing.
         /// </summary>
         public string ReadValue(string section, string key, string defaultValue) {
-            if (!File.Exists(path)) {
-                return defaultValue;
-            }
-            string[] lines = File.ReadAllLines(path);
+            List<string> lines = ReadLines();
             int end;
             int index = FindKey(lines, section, key, out end);
             if (index < 0) {
@@ -49,10 +46,7 @@ namespace BLSoft {
         /// missing; every other line is written back as it was.
         /// </summary>
         public void WriteValue(string section, string key, string value) {
-            List<string> lines = new List<string>();
-            if (File.Exists(path)) {
-                lines.AddRange(File.ReadAllLines(path));
-            }
+            List<string> lines = ReadLines();
             int end;
             int index = FindKey(lines, section, key, out end);
             if (index >= 0) {
@@ -74,6 +68,17 @@ namespace BLSoft {
         public void WriteValue(string section, string key, bool value) {
             WriteValue(section, key, value.ToString());
         }   // WriteValue
+
+        /// <summary>
+        /// A missing file reads as no lines, so every key in it is missing.
+        /// </summary>
+        List<string> ReadLines() {
+            List<string> lines = new List<string>();
+            if (File.Exists(path)) {
+                lines.AddRange(File.ReadAllLines(path));
+            }
+            return lines;
+        }   // ReadLines
 
         /// <summary>
         /// Returns the line of key in the first section of that name, or -1. end is the line just

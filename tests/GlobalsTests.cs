@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using BLSoft;
-using dummyReader;
 using Xunit;
 
 namespace dummyReader.Tests {
